@@ -75,7 +75,7 @@ static void find_key(const char *text, const char *section, const char *key,
                 if (in_section) *section_end = next;
             }
         } else if (in_section) {
-            const char *eq = memchr(s, '=', e - s);
+            const char *eq = s < e ? memchr(s, '=', (size_t)(e - s)) : NULL;
             if (s < e) *section_end = next;
             if (eq && !*key_line) {
                 const char *ke = eq, *vs = eq + 1, *ve = e;
