@@ -239,7 +239,8 @@ namespace GaussianFWHMFit
             Common.GAUSSIAN_TYPE = iGaussianType;
             Common.START_X_INDEX = iStartX;
             Common.END_X_INDEX = iEndX;
-            Common.COMMENT = txtComment.Text;
+            // Common.COMMENT keeps \r\n line breaks, as Read_Parameters_Data gives them.
+            Common.COMMENT = string.Join("\r\n", txtComment.Lines);
             return true;
         }
     }
