@@ -36,14 +36,14 @@ namespace GaussianFWHMFit
                 xant = aPointX - adA / 2;
                 xant1 = aPointX + adA / 2;
 
-                // Both conditions here can never be true together, so these checks never return.
-                if (xant < xmini && xmini < xant) 
+                // The DA window may not reach past the RANGE window on the left or the right.
+                if (xant < xmini) 
                 {
                     aRes = -9100;
                     return aRes;
                 }
 
-                if (xant1 < xmini && xmini < xant1)
+                if (xant1 > xmaxi)
                 {
                     aRes = -9200;
                     return aRes;
@@ -60,9 +60,8 @@ namespace GaussianFWHMFit
                     raw_sum = raw_sum + Common.YRAWRANGE[i];
                 }
 
-                // BACKCNT is the aBg window width, but the loop below writes one entry per XRANGE
-                // element. A larger XRANGE throws, which is caught, and aRes stays 0.
-                Common.BACKCNT = xmax3 - xmin3 + 1;
+                // One background entry for each XRANGE element.
+                Common.BACKCNT = AA;
                 Array.Resize(ref Common.XBACK, Common.BACKCNT);
                 Array.Resize(ref Common.YBACK, Common.BACKCNT);
                 Array.Resize(ref Common.LBLBACK, Common.BACKCNT);
@@ -121,6 +120,7 @@ namespace GaussianFWHMFit
             catch (Exception ex)
             {
                 string erMsg = ex.Message;
+                aRes = -1;
             }
 
             return aRes;

@@ -21,7 +21,7 @@ namespace GaussianFWHMFit
 		private const string DESEC_KEY_PASSWD ="PasswdKey";
 		private const string DESEC_KEY_DATA_SAVE_PATH ="DATA_SAVE_PATH";
 		private const string DESEC_KEY_GRAPH_IMAGEFILE ="GRAPH_IMAGEFILE";
-		private const string DESEC_KEY_OUTPUT_CSVEFILE ="GRAPH_IMAGEFILE";
+		private const string DESEC_KEY_OUTPUT_CSVEFILE ="OUTPUT_CSVEFILE";
 		private const string DESEC_KEY_PARAM_FILE_PATH ="DEFPARAM_FILE_PATH";
 		private const string DESEC_KEY_ANALIZE_TYPE ="ANALIZE_TYPE";
 		private const string DESEC_KEY_GRAPH_OUT1_FLAG ="GRAPH_OUT1_FLAG";
@@ -182,9 +182,9 @@ namespace GaussianFWHMFit
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aDada2 = stbuf.Trim();			// スペースをカットする	 
                 
-				// GRAPH_IMAGEFILE //*****************************************************************
+				// OUTPUT_CSVEFILE //*****************************************************************
 				appBuffer = new StringBuilder(BUFF_LEN);
-				LINE = GetPrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_IMAGEFILE, "",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_SDF,DESEC_KEY_OUTPUT_CSVEFILE, "",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
@@ -284,7 +284,7 @@ namespace GaussianFWHMFit
 			{
 				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_DATA_SAVE_PATH,aDada1.Trim(),Parameters_Filename);
 				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_IMAGEFILE,aDada2.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_IMAGEFILE,aDada3.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_OUTPUT_CSVEFILE,aDada3.Trim(),Parameters_Filename);
 				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_PARAM_FILE_PATH,aDada4.Trim(),Parameters_Filename);
 				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_ANALIZE_TYPE,aDada5.Trim(),Parameters_Filename);
 				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_OUT1_FLAG,aDada6.Trim(),Parameters_Filename);
@@ -313,9 +313,6 @@ namespace GaussianFWHMFit
 			uint LINE;						//文字数
 			StringBuilder appBuffer = null;//文字列格納バッファ
 			int errset = 0;
-			// Built from the application path and used only by the two keys read from it below.
-			// The other keys go through INIFILE_NAME.
-			string Parameters_Filename = Common.Get_AppPath() + "\\Parameters\\default.par";
 			try
 			{
 				string stbuf = "";
@@ -433,14 +430,14 @@ namespace GaussianFWHMFit
 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_TYPE, "200",appBuffer,
-					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
+					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aDada16 = stbuf.Trim();			// スペースをカットする	 
 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_TYPE, "200",appBuffer,
-					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
+					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aDada17 = stbuf.Trim();			// スペースをカットする	 
@@ -468,9 +465,7 @@ namespace GaussianFWHMFit
 		{
 			uint LINE;						//書込み結果
 			int errset = 0;
-			// No directory is created here. The Parameters folder under the application path is
-			// expected to exist.
-			string Parameters_Filename = Common.Get_AppPath() + "\\Parameters\\default.par";
+			// No directory is created here. The folder of the parameter file is expected to exist.
             
 			try
 			{
@@ -490,8 +485,8 @@ namespace GaussianFWHMFit
 				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DS_TYPE,		aDada13.Trim(),INIFILE_NAME);
 				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DW_TYPE,		aDada14.Trim(),INIFILE_NAME);
 				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DA_TYPE,		aDada15.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_TYPE,		aDada16.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_TYPE,	aDada17.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_TYPE,		aDada16.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_TYPE,	aDada17.Trim(),INIFILE_NAME);
 			}
 			catch(Exception ex)
 			{
