@@ -134,8 +134,7 @@ namespace GaussianFWHMFit.Tests
         [Fact]
         public void A_parameter_the_file_lacks_reads_as_clsIniFile_default()
         {
-            string par = Path.Combine(Path.GetTempPath(), "GaussianFWHMFit.Tests", Guid.NewGuid().ToString("N") + ".par");
-            Directory.CreateDirectory(Path.GetDirectoryName(par));
+            string par = Path.Combine(TestData.Folder(), "missing.par");
             File.WriteAllText(par, "[Parameters]\nRANGE=150\n");
             Common.DA = 1;
             Common.GAUSSIAN_TYPE = 5;

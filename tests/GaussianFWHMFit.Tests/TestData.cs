@@ -23,10 +23,17 @@ namespace GaussianFWHMFit.Tests
                                  + height * Math.Exp(-0.5 * Math.Pow((v - centre) / sigma, 2))).ToArray();
         }
 
+        /// <summary>A new empty folder of the test run's own.</summary>
+        public static string Folder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "GaussianFWHMFit.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
         public static string Csv(double[] x, double[] y)
         {
-            string path = Path.Combine(Path.GetTempPath(), "GaussianFWHMFit.Tests", Guid.NewGuid().ToString("N"), "data.csv");
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            string path = Path.Combine(Folder(), "data.csv");
             File.WriteAllLines(path, x.Select((v, i) => string.Format(CultureInfo.InvariantCulture, "{0},{1}", v, y[i])));
             return path;
         }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 
 namespace GaussianFWHMFit.Tests
@@ -12,8 +11,7 @@ namespace GaussianFWHMFit.Tests
     {
         public static string New()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "GaussianFWHMFit.Tests", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = TestData.Folder();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
             return dir;
         }

@@ -53,7 +53,7 @@ namespace GaussianFWHMFit.Tests
         public void Saved_parameters_come_back_when_opened()
         {
             UserFolder.New();
-            string par = Path.Combine(Path.GetTempPath(), "GaussianFWHMFit.Tests", Guid.NewGuid().ToString("N") + ".par");
+            string par = Path.Combine(TestData.Folder(), "saved.par");
             frm000_main window = UserFolder.StartWindow();
             window.txtRange.Text = "150";
             window.txtBg.Text = "120";
