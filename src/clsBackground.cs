@@ -96,10 +96,10 @@ namespace GaussianFWHMFit
                         }
 
                         // At pg = xant the sum is raw_sum, giving ymin4_r; at xant1 it is
-                        // y[xant1]/raw_sum of the way. raw_sum must be nonzero.
+                        // y[xant1]/raw_sum of the way. A zero raw_sum gives NaN, stored as 0.1.
                         ymini_s = ymax5_r + (ymin4_r - ymax5_r) * ymaxi / raw_sum;
                         Common.XBACK[pg] = Common.XRANGE[pg];
-                        Common.YBACK[pg] = ymini_s <= 0 ? 0.10000f : ymini_s;
+                        Common.YBACK[pg] = !(ymini_s > 0) ? 0.10000f : ymini_s;
                     }
                     else if ((xant1 + 1 <= pg) && (pg <= xmax3))
                     {

@@ -73,7 +73,7 @@ namespace GaussianFWHMFit
                 if(aEndX <= 0) aEndX = Common.XRAWDATA.Length;
                 if (aStratX >= aEndX) aEndX = Common.XRAWDATA.Length ;
 
-                iMyPeekIdx = 0;
+                iMyPeekIdx = Math.Max(aStratX, 0);
                 dMyPeekVal = 0;
                 int iCnt = 0;
                 foreach (double dVal in Common.XRAWDATA) {
@@ -139,7 +139,7 @@ namespace GaussianFWHMFit
 
             }catch(Exception ex) {
                 string StrMsg = ex.Message;
-
+                Ret = -9000;
             }
             return (Ret);
 

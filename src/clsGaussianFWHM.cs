@@ -199,6 +199,12 @@ namespace GaussianFWHMFit
 
             xi0 = xbuf[iLowHalf];
             xi1 = xbuf[iHighHalf];
+            // Only the maximum above half of zmax: the half points lie out to its neighbours.
+            if (iLowHalf == iHighHalf)
+            {
+                xi0 = xbuf[Math.Max(iLowHalf - 1, 1)];
+                xi1 = xbuf[Math.Min(iHighHalf + 1, n)];
+            }
             a[3] = Math.Abs(xi1 - xi0);
 
             nterms = 4;
@@ -238,7 +244,7 @@ namespace GaussianFWHMFit
             fx[0] = xbuf[1];
             fy[0] = fnct(fx[0], a[1], a[2], a[3], a[4], ref ierr);
 
-            for (i = 1; i < ftdn; i++)
+            for (i = 0; i < ftdn; i++)
             {
                 fx[i] = xbuf[1] + pitch * i;
                 fy[i] = fnct(fx[i], a[1], a[2], a[3], a[4], ref ierr);

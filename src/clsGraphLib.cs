@@ -779,7 +779,7 @@ namespace GaussianFWHMFit
 	        System.Array.Clear(gHakoLabelStr4, 0, gHakoLabelStr4.Length);   /* 未使用分 */
 
 	        /* とりあえず全部初期化しておく */
-	        for( int i = 0; i < gDataCount; i++ )
+	        for( int i = 0; i < gHakoDataCount1; i++ )
 	        {
                 // The "####" format gives whole numbers with no decimal places, so these labels
                 // show rounded counts.
@@ -868,7 +868,7 @@ namespace GaussianFWHMFit
             System.Array.Clear(gHakoLabelStr1, 0, gHakoLabelStr1.Length);
 
 	        /* とりあえず全部初期化しておく */
-	        for( int i = 0; i < gDataCount; i++ )
+	        for( int i = 0; i < gHakoDataCount1; i++ )
 	        {
 		        gHakoLabelStr1[i] = gHakoDataY1[i].ToString("####");
 	        }

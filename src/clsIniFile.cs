@@ -471,6 +471,8 @@ namespace GaussianFWHMFit
 			{
 				// The write call creates the file if it is missing, as long as its folder exists.
 				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DS_POINTS,aDada1.Trim(),INIFILE_NAME);
+				// A missing folder or a read-only file fails the first write already.
+				if (LINE == 0) throw new IOException(INIFILE_NAME);
 				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DW_POINTS,aDada2.Trim(),INIFILE_NAME);
 				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DA_POINTS,aDada3.Trim(),INIFILE_NAME);
 				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_POINTS,aDada4.Trim(),INIFILE_NAME);

@@ -14,7 +14,7 @@ namespace GaussianFWHMFit.Tests
         [Fact]
         public void Log_chart_draws_the_counts_put_into_gDataY_on_a_log_axis()
         {
-            // The main window's chart loops to gDataCount, which the log chart sets to 4096.
+            // The log chart sets the shared gDataCount to 4096; the linear charts after it keep to their own arrays.
             int count = clsGraphLib.gDataCount;
             try
             {
@@ -34,6 +34,11 @@ namespace GaussianFWHMFit.Tests
                     LinePlot line = Drawables(surface).OfType<LinePlot>().Single();
                     Assert.Equal(counts, line.OrdinateData);
                     Assert.Equal(new[] { -4.0, 6.0 }, new[] { line.AbscissaData.First(), Math.Round(line.AbscissaData.Last(), 9) });
+
+                    clsGraphLib.Init_PlotSurface2D2(surface, clsGraphLib.SerialNumberKEY);
+                    Common.FITCNT = clsSpline.SPLINE_HOKAN_POINTS;
+                    clsGraphLib.Init_PlotSurface2D(surface, clsGraphLib.SerialNumberKEY);
+                    Assert.Equal(2, Drawables(surface).OfType<LinePlot>().Count());
                 }
             }
             finally

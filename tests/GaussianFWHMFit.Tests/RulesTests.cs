@@ -80,6 +80,10 @@ namespace GaussianFWHMFit.Tests
             Assert.Equal(Common.XRANGE, Common.XBACK);
 
             Assert.Equal(-9100, clsBackground.BACK_GROUND_DATA(Common.CENTER_POINTX, 200, 200, 240));
+
+            // A peak near the last point: the range is cut there, and the DA window reaches past it.
+            Read_Range(TestData.Peak(x, 1000, Sigma, 1000, 100, 50), 200, 1, 1);
+            Assert.Equal(-1, clsBackground.BACK_GROUND_DATA(Common.CENTER_POINTX, 200, 100, 140));
         }
 
         [Fact]
@@ -98,7 +102,7 @@ namespace GaussianFWHMFit.Tests
         }
 
         [Fact]
-        public void GaussianFWHM_fits_a_raised_baseline_and_rejects_a_wrong_key()
+        public void GaussianFWHM_fits_a_raised_baseline_and_a_narrow_peak_and_rejects_a_wrong_key()
         {
             double[] x = TestData.Xs(201);
             double[] y = TestData.Peak(x, 100, Sigma, 1000, 100, 100);
@@ -112,6 +116,12 @@ namespace GaussianFWHMFit.Tests
             Assert.Equal(1000, parm[2], 1.0);
             Assert.Equal(100, parm[3], 1.0);
             Assert.Equal(new double[] { 0, 200 }, new[] { fx[0], fx[99] });
+
+            // Only the highest point lies above half of the maximum.
+            double[] narrow = TestData.Peak(x, 100, 0.4, 1000, 0, 0);
+            parm = new double[4];
+            Assert.Equal(0, clsGaussianFWHM.GaussianFWHM(x, narrow, x.Length, ref fx, ref fy, ref count, ref range, ref parm, 1, "GaussianFWHM_INSIHGT-INC"));
+            Assert.Equal(2.3548 * 0.4, parm[1], 0.01);
 
             Assert.Equal(-9999, clsGaussianFWHM.GaussianFWHM(x, y, x.Length, ref fx, ref fy, ref count, ref range, ref parm, 2, "GaussianFWHM"));
             Assert.Equal(new double[] { 0, 0, 0, 0 }, new[] { clsGaussianFWHM.GAUSSIAN_CENTER, clsGaussianFWHM.GAUSSIAN_FWHM,
