@@ -153,8 +153,8 @@ namespace GaussianFWHMFit
 		/// earlier outputs hold file values and the later ones keep what the caller passed in.
 		/// </summary>
 		public static int Read_IniSystem_Key(
-			ref string aDada1 ,ref string aDada2 ,ref string aDada3 ,ref string aDada4 ,ref string aDada5 ,
-			ref string aDada6 ,ref string aDada7 ,ref string aDada8 ,ref string aDada9 ,ref string aDada10)
+			ref string aDataSavePath ,ref string aGraphImageFile ,ref string aOutputCsvFile ,ref string aParamFilePath ,ref string aAnalizeType ,
+			ref string aGraphOut1Flag ,ref string aGraphOut2Flag ,ref string aGraphOut3Flag ,ref string aGraphXTitle ,ref string aGraphYTitle)
 		{
 			uint LINE;						//文字数
 			StringBuilder appBuffer = null;//文字列格納バッファ
@@ -172,7 +172,7 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada1 = stbuf.Trim();			// スペースをカットする	 
+				aDataSavePath = stbuf.Trim();			// スペースをカットする	 
                 
 				// GRAPH_IMAGEFILE //*****************************************************************
 				appBuffer = new StringBuilder(BUFF_LEN);
@@ -180,7 +180,7 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada2 = stbuf.Trim();			// スペースをカットする	 
+				aGraphImageFile = stbuf.Trim();			// スペースをカットする	 
                 
 				// OUTPUT_CSVEFILE //*****************************************************************
 				appBuffer = new StringBuilder(BUFF_LEN);
@@ -188,7 +188,7 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada3 = stbuf.Trim();			// スペースをカットする	 
+				aOutputCsvFile = stbuf.Trim();			// スペースをカットする	 
                 
 				// DEFPARAM_FOLDER //*****************************************************************
 				appBuffer = new StringBuilder(BUFF_LEN);
@@ -196,7 +196,7 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada4 = stbuf.Trim();			// スペースをカットする	 
+				aParamFilePath = stbuf.Trim();			// スペースをカットする	 
 
 				// ANALIZE_TYPE //********************************************************************
 				appBuffer = new StringBuilder(BUFF_LEN);
@@ -206,7 +206,7 @@ namespace GaussianFWHMFit
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada5 = stbuf.Trim();			// スペースをカットする	 
+				aAnalizeType = stbuf.Trim();			// スペースをカットする	 
                 
 				// GRAPH_OUT1_FLAG //*****************************************************************
 				appBuffer = new StringBuilder(BUFF_LEN);
@@ -216,7 +216,7 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada6 = stbuf.Trim();			// スペースをカットする	 
+				aGraphOut1Flag = stbuf.Trim();			// スペースをカットする	 
                 
 				// GRAPH_OUT2_FLAG //*****************************************************************
 				appBuffer = new StringBuilder(BUFF_LEN);
@@ -224,7 +224,7 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada7 = stbuf.Trim();			// スペースをカットする	 
+				aGraphOut2Flag = stbuf.Trim();			// スペースをカットする	 
 
 				// GRAPH_OUT3_FLAG //*****************************************************************
 				appBuffer = new StringBuilder(BUFF_LEN);
@@ -232,7 +232,7 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada8 = stbuf.Trim();			// スペースをカットする	 
+				aGraphOut3Flag = stbuf.Trim();			// スペースをカットする	 
                 
 				// GRAPH_X_TITLE //*******************************************************************
 				appBuffer = new StringBuilder(BUFF_LEN);
@@ -240,7 +240,7 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada9 = stbuf.Trim();			// スペースをカットする	 
+				aGraphXTitle = stbuf.Trim();			// スペースをカットする	 
 
 				// GRAPH_Y_TITLE //*******************************************************************
 				appBuffer = new StringBuilder(BUFF_LEN);
@@ -248,7 +248,7 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),Parameters_Filename);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada10 = stbuf.Trim();			// スペースをカットする	 
+				aGraphYTitle = stbuf.Trim();			// スペースをカットする	 
                 
 			}
 			catch(Exception ex)
@@ -266,8 +266,8 @@ namespace GaussianFWHMFit
 		/// written.
 		/// </summary>
 		public static int Write_IniSystem_Key(
-			string aDada1 ,string aDada2 ,string aDada3 ,string aDada4 ,string aDada5 ,
-			string aDada6 ,string aDada7 ,string aDada8 ,string aDada9 ,string aDada10)
+			string aDataSavePath ,string aGraphImageFile ,string aOutputCsvFile ,string aParamFilePath ,string aAnalizeType ,
+			string aGraphOut1Flag ,string aGraphOut2Flag ,string aGraphOut3Flag ,string aGraphXTitle ,string aGraphYTitle)
 		{
 			uint LINE;						//書込み結果
 			int errset = 0;
@@ -282,16 +282,16 @@ namespace GaussianFWHMFit
 			
 			try
 			{
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_DATA_SAVE_PATH,aDada1.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_IMAGEFILE,aDada2.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_OUTPUT_CSVEFILE,aDada3.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_PARAM_FILE_PATH,aDada4.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_ANALIZE_TYPE,aDada5.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_OUT1_FLAG,aDada6.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_OUT2_FLAG,aDada7.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_OUT3_FLAG,aDada8.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_X_TITLE,aDada9.Trim(),Parameters_Filename);
-				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_Y_TITLE,aDada10.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_DATA_SAVE_PATH,aDataSavePath.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_IMAGEFILE,aGraphImageFile.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_OUTPUT_CSVEFILE,aOutputCsvFile.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_PARAM_FILE_PATH,aParamFilePath.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_ANALIZE_TYPE,aAnalizeType.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_OUT1_FLAG,aGraphOut1Flag.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_OUT2_FLAG,aGraphOut2Flag.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_OUT3_FLAG,aGraphOut3Flag.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_X_TITLE,aGraphXTitle.Trim(),Parameters_Filename);
+				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_Y_TITLE,aGraphYTitle.Trim(),Parameters_Filename);
 			}
 			catch(Exception ex)
 			{
@@ -305,10 +305,10 @@ namespace GaussianFWHMFit
 
 		//DEFAULT PARAMETERS
 		public static int Read_IniParameters_Key(
-			ref string aDada1 ,ref string aDada2 ,ref string aDada3, ref string aDada4 ,ref string aDada5,
-			ref string aDada6 ,ref string aDada7 ,ref string aDada8, ref string aDada9 ,ref string aDada10,
-			ref string aDada11 ,ref string aDada12 ,ref string aDada13 ,ref string aDada14 ,ref string aDada15,
-			ref string aDada16 ,ref string aDada17)
+			ref string aDsPoints ,ref string aDwPoints ,ref string aDaPoints, ref string aBgPoints ,ref string aRangePoints,
+			ref string aDs ,ref string aDw ,ref string aDa, ref string aBg ,ref string aRange,
+			ref string aComment ,ref string aGaussianType ,ref string aDsType ,ref string aDwType ,ref string aDaType,
+			ref string aBgType ,ref string aRangeType)
 		{
 			uint LINE;						//文字数
 			StringBuilder appBuffer = null;//文字列格納バッファ
@@ -326,70 +326,70 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada1 = stbuf.Trim();			// スペースをカットする	 
+				aDsPoints = stbuf.Trim();			// スペースをカットする	 
                 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DW_POINTS, "30",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada2 = stbuf.Trim();			// スペースをカットする	 
+				aDwPoints = stbuf.Trim();			// スペースをカットする	 
                 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DA_POINTS, "140",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada3 = stbuf.Trim();			// スペースをカットする	 
+				aDaPoints = stbuf.Trim();			// スペースをカットする	 
 				
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_POINTS, "200",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada4 = stbuf.Trim();			// スペースをカットする	 
+				aBgPoints = stbuf.Trim();			// スペースをカットする	 
 				
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_POINTS, "200",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada5 = stbuf.Trim();			// スペースをカットする	 
+				aRangePoints = stbuf.Trim();			// スペースをカットする	 
 				
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DS, "22",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada6 = stbuf.Trim();			// スペースをカットする	 
+				aDs = stbuf.Trim();			// スペースをカットする	 
                 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DW, "30",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada7 = stbuf.Trim();			// スペースをカットする	 
+				aDw = stbuf.Trim();			// スペースをカットする	 
                 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DA, "140",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada8 = stbuf.Trim();			// スペースをカットする	 
+				aDa = stbuf.Trim();			// スペースをカットする	 
 				
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_BG, "200",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada9 = stbuf.Trim();			// スペースをカットする	 
+				aBg = stbuf.Trim();			// スペースをカットする	 
 				
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE, "200",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada10 = stbuf.Trim();			// スペースをカットする	 
+				aRange = stbuf.Trim();			// スペースをカットする	 
 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				// A missing COMMENT gives an empty string.
@@ -397,7 +397,7 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada11 = stbuf.Trim();			// スペースをカットする	 
+				aComment = stbuf.Trim();			// スペースをカットする	 
 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				// GAUSSIAN_TYPE defaults to "1".
@@ -405,42 +405,42 @@ namespace GaussianFWHMFit
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada12 = stbuf.Trim();			// スペースをカットする	 
+				aGaussianType = stbuf.Trim();			// スペースをカットする	 
 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DS_TYPE, "22",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada13 = stbuf.Trim();			// スペースをカットする	 
+				aDsType = stbuf.Trim();			// スペースをカットする	 
 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DW_TYPE, "30",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada14 = stbuf.Trim();			// スペースをカットする	 
+				aDwType = stbuf.Trim();			// スペースをカットする	 
 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DA_TYPE, "140",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada15 = stbuf.Trim();			// スペースをカットする	 
+				aDaType = stbuf.Trim();			// スペースをカットする	 
 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_TYPE, "200",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada16 = stbuf.Trim();			// スペースをカットする	 
+				aBgType = stbuf.Trim();			// スペースをカットする	 
 
 				appBuffer = new StringBuilder(BUFF_LEN);
 				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_TYPE, "200",appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
-				aDada17 = stbuf.Trim();			// スペースをカットする	 
+				aRangeType = stbuf.Trim();			// スペースをカットする	 
 			}
 			catch(Exception ex)
 			{
@@ -458,10 +458,10 @@ namespace GaussianFWHMFit
 		/// at that key, and earlier keys stay written.
 		/// </summary>
 		public static int Write_IniParameters_Key(
-			string aDada1 ,string aDada2 ,string aDada3, string aDada4 ,string aDada5,
-			string aDada6 ,string aDada7 ,string aDada8, string aDada9 ,string aDada10,
-			string aDada11 ,string aDada12 ,string aDada13 ,string aDada14 ,string aDada15,
-			string aDada16 ,string aDada17)
+			string aDsPoints ,string aDwPoints ,string aDaPoints, string aBgPoints ,string aRangePoints,
+			string aDs ,string aDw ,string aDa, string aBg ,string aRange,
+			string aComment ,string aGaussianType ,string aDsType ,string aDwType ,string aDaType,
+			string aBgType ,string aRangeType)
 		{
 			uint LINE;						//書込み結果
 			int errset = 0;
@@ -470,25 +470,25 @@ namespace GaussianFWHMFit
 			try
 			{
 				// The write call creates the file if it is missing, as long as its folder exists.
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DS_POINTS,aDada1.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DS_POINTS,aDsPoints.Trim(),INIFILE_NAME);
 				// A missing folder or a read-only file fails the first write already.
 				if (LINE == 0) throw new IOException(INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DW_POINTS,aDada2.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DA_POINTS,aDada3.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_POINTS,aDada4.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_POINTS,aDada5.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DS,			aDada6.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DW,			aDada7.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DA,			aDada8.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_BG,			aDada9.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE,		aDada10.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_COMMENT,		aDada11.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_GAUSSIAN_TYPE,aDada12.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DS_TYPE,		aDada13.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DW_TYPE,		aDada14.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DA_TYPE,		aDada15.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_TYPE,		aDada16.Trim(),INIFILE_NAME);
-				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_TYPE,	aDada17.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DW_POINTS,aDwPoints.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DA_POINTS,aDaPoints.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_POINTS,aBgPoints.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_POINTS,aRangePoints.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DS,			aDs.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DW,			aDw.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DA,			aDa.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_BG,			aBg.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE,		aRange.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_COMMENT,		aComment.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_GAUSSIAN_TYPE,aGaussianType.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DS_TYPE,		aDsType.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DW_TYPE,		aDwType.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_DA_TYPE,		aDaType.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_TYPE,		aBgType.Trim(),INIFILE_NAME);
+				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_TYPE,	aRangeType.Trim(),INIFILE_NAME);
 			}
 			catch(Exception ex)
 			{
