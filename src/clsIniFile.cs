@@ -322,70 +322,70 @@ namespace GaussianFWHMFit
 				// The POINTS defaults and the plain DS/DW/DA/BG/RANGE defaults share values (22,
 				// 30, 140, 200, 200), so a file missing either group reads back the same numbers
 				// for both.
-				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DS_POINTS, "22",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DS_POINTS, Common.DEFAULT_DS_POINTS.ToString(),appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aDsPoints = stbuf.Trim();			// スペースをカットする	 
                 
 				appBuffer = new StringBuilder(BUFF_LEN);
-				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DW_POINTS, "30",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DW_POINTS, Common.DEFAULT_DW_POINTS.ToString(),appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aDwPoints = stbuf.Trim();			// スペースをカットする	 
                 
 				appBuffer = new StringBuilder(BUFF_LEN);
-				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DA_POINTS, "140",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DA_POINTS, Common.DEFAULT_DA_POINTS.ToString(),appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aDaPoints = stbuf.Trim();			// スペースをカットする	 
 				
 				appBuffer = new StringBuilder(BUFF_LEN);
-				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_POINTS, "200",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_POINTS, Common.DEFAULT_BG_POINTS.ToString(),appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aBgPoints = stbuf.Trim();			// スペースをカットする	 
 				
 				appBuffer = new StringBuilder(BUFF_LEN);
-				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_POINTS, "200",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_POINTS, Common.DEFAULT_RANGE_POINTS.ToString(),appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aRangePoints = stbuf.Trim();			// スペースをカットする	 
 				
 				appBuffer = new StringBuilder(BUFF_LEN);
-				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DS, "22",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DS, Common.DEFAULT_DS.ToString(),appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aDs = stbuf.Trim();			// スペースをカットする	 
                 
 				appBuffer = new StringBuilder(BUFF_LEN);
-				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DW, "30",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DW, Common.DEFAULT_DW.ToString(),appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aDw = stbuf.Trim();			// スペースをカットする	 
                 
 				appBuffer = new StringBuilder(BUFF_LEN);
-				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DA, "140",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_DA, Common.DEFAULT_DA.ToString(),appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aDa = stbuf.Trim();			// スペースをカットする	 
 				
 				appBuffer = new StringBuilder(BUFF_LEN);
-				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_BG, "200",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_BG, Common.DEFAULT_BG.ToString(),appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aBg = stbuf.Trim();			// スペースをカットする	 
 				
 				appBuffer = new StringBuilder(BUFF_LEN);
-				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE, "200",appBuffer,
+				LINE = GetPrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE, Common.DEFAULT_RANGE.ToString(),appBuffer,
 					Convert.ToUInt32(appBuffer.Capacity),INIFILE_NAME);
 				stbuf = appBuffer.ToString();		// コンバート StringBuilder -> String	
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
