@@ -117,9 +117,8 @@ namespace GaussianFWHMFit
                     pg += 1;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string erMsg = ex.Message;
                 aRes = -1;
             }
 

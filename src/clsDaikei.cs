@@ -25,9 +25,8 @@ namespace GaussianFWHMFit
                 dblSum = Math.Abs((dblAREA - (aYp[0] + aYp[aCount - 1]) / 2.00) * dbl_r_intvl);
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string M1 = ex.Message;
             }
 
             return dblSum;

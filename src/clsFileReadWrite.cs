@@ -46,8 +46,7 @@ namespace GaussianFWHMFit
                 }
                 Common.RAWDATACNT = iCnt;
 
-            } catch (Exception ex) {
-                string StrMsg = ex.Message;
+            } catch (Exception) {
                 Ret = -9000;
             }
             return (Ret);
@@ -137,8 +136,7 @@ namespace GaussianFWHMFit
                     iCnt++;
                 }
 
-            }catch(Exception ex) {
-                string StrMsg = ex.Message;
+            }catch(Exception) {
                 Ret = -9000;
             }
             return (Ret);
@@ -179,8 +177,7 @@ namespace GaussianFWHMFit
                 Common.GRAPH_Y_TITLE = tmpGRAPH_Y_TITLE.Trim();
 
             } catch (Exception ex) {
-                string StrMsg = ex.Message;
-                MessageBox.Show(StrMsg, "File read error"
+                MessageBox.Show(ex.Message, "File read error"
                     , MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
@@ -208,8 +205,7 @@ namespace GaussianFWHMFit
                                                 tmpGRAPH_X_TITLE, tmpGRAPH_Y_TITLE);
 
             } catch (Exception ex) {
-                string StrMsg = ex.Message;
-                MessageBox.Show(StrMsg, "File write error"
+                MessageBox.Show(ex.Message, "File write error"
                     , MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
@@ -261,8 +257,7 @@ namespace GaussianFWHMFit
                 Common.RANGE_TYPE = int.Parse(tmpRANGE_TYPE);
 
             } catch (Exception ex) {
-                string StrMsg = ex.Message;
-                MessageBox.Show(StrMsg, "File read error"
+                MessageBox.Show(ex.Message, "File read error"
                     , MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
@@ -297,8 +292,7 @@ namespace GaussianFWHMFit
                                                 tmpDS, tmpDW, tmpDA, tmpBG, tmpRANGE, tmpCOMMENT,
                                                 tmpGAUSSIAN_TYPE, tmpDS_TYPE, tmpDW_TYPE, tmpDA_TYPE, tmpBG_TYPE, tmpRANGE_TYPE);
             } catch (Exception ex) {
-                string StrMsg = ex.Message;
-                MessageBox.Show(StrMsg, "File write error"
+                MessageBox.Show(ex.Message, "File write error"
                     , MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }

@@ -1000,8 +1000,8 @@ namespace GaussianFWHMFit
         {
             Pen vlp;
             VerticalLine aVLine;
-            // Any exception from adding the line or the interactions is caught here. Its message
-            // is kept only in a local, so the caller is never told about a failure.
+            // Any exception from adding the line or the interactions is caught here, and the
+            // caller is never told about a failure.
             try
             {
                 /* ROI枠の線を表示 */
@@ -1029,11 +1029,9 @@ namespace GaussianFWHMFit
                 aPlotSurface2D1.ShowCoordinates = true;
                 aPlotSurface2D1.AddInteraction(new PlotSurface2D.Interactions.Interaction());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 /* エラーが発生した場合。 */
-                String aErrorLogStr;
-                aErrorLogStr = ex.Message;
             }
         }
 

@@ -251,9 +251,8 @@ namespace GaussianFWHMFit
 				aGraphYTitle = stbuf.Trim();			// スペースをカットする	 
                 
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				string err = ex.Message;
 				errset = -1;
 				System.Windows.Forms.MessageBox.Show("File error '-290':"+ Environment.NewLine + "It failed in reading .ini file.","File read error",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Exclamation );
 			}
@@ -293,9 +292,8 @@ namespace GaussianFWHMFit
 				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_X_TITLE,aGraphXTitle.Trim(),Parameters_Filename);
 				LINE = WritePrivateProfileString(DESEC_SDF,DESEC_KEY_GRAPH_Y_TITLE,aGraphYTitle.Trim(),Parameters_Filename);
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				string err = ex.Message;
 				errset = -1;
 				System.Windows.Forms.MessageBox.Show("File error '-291':"+ Environment.NewLine + "It failed in writing .ini file.","File write error",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Exclamation );
 			}
@@ -442,9 +440,8 @@ namespace GaussianFWHMFit
 				stbuf = stbuf.Replace(Convert.ToChar(0),' ');// NULLコードをスペースに変換する
 				aRangeType = stbuf.Trim();			// スペースをカットする	 
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				string err = ex.Message;
 				errset = -1;
 				// Error code -6000 marks a parameter-file read, apart from the -290 used for the
 				// settings file.
@@ -490,9 +487,8 @@ namespace GaussianFWHMFit
 				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_BG_TYPE,		aBgType.Trim(),INIFILE_NAME);
 				LINE = WritePrivateProfileString(DESEC_PARAM,DESEC_DEF_RANGE_TYPE,	aRangeType.Trim(),INIFILE_NAME);
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				string err = ex.Message;
 				errset = -1;
 				// Error code -5000 marks a parameter-file write, apart from the -291 used for the
 				// settings file.

@@ -174,9 +174,8 @@ namespace GaussianFWHMFit
                 
                 Application.DoEvents();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string erMsg = ex.Message;
                 aRes = -1;
             }
             return aRes;
