@@ -18,16 +18,16 @@ namespace GaussianFWHMFit
 
             try
             {
-                int xmini, xmaxi, xmin3, xmax3, xant1, xant, ymin4, ymax5;
-                double raw_sum, ymaxi, ymini_s, ymin4_r, ymax5_r;
+                int xmini, xmaxi, xmin3, xmax3, xant1, xant;
+                double raw_sum, ymaxi, ymini_s, yant_r, yant1_r;
                 int i;
-                int AA = Common.XRANGE.Length;
+                int rangecnt = Common.XRANGE.Length;
 
                 xmini = aPointX - aRange / 2;
                 xmaxi = aPointX + aRange / 2;
                 xmin3 = aPointX - aBg / 2;
                 xmax3 = aPointX + aBg / 2;
-                if (AA < 1)
+                if (rangecnt < 1)
                 {
                     aRes = -9000;
                     return aRes;
@@ -49,19 +49,17 @@ namespace GaussianFWHMFit
                     return aRes;
                 }
 
-                ymin4 = xant;
-                ymax5 = xant1;
-                ymin4_r = Common.YRAWRANGE[ymin4];
-                ymax5_r = Common.YRAWRANGE[ymax5];
+                yant_r = Common.YRAWRANGE[xant];
+                yant1_r = Common.YRAWRANGE[xant1];
 
                 raw_sum = 0.00;
-                for (i = ymin4; i <= ymax5; i++)
+                for (i = xant; i <= xant1; i++)
                 {
                     raw_sum = raw_sum + Common.YRAWRANGE[i];
                 }
 
                 // One background entry for each XRANGE element.
-                Common.BACKCNT = AA;
+                Common.BACKCNT = rangecnt;
                 Array.Resize(ref Common.XBACK, Common.BACKCNT);
                 Array.Resize(ref Common.YBACK, Common.BACKCNT);
                 Array.Resize(ref Common.LBLBACK, Common.BACKCNT);
@@ -72,7 +70,7 @@ namespace GaussianFWHMFit
                 int pg = 0;
                 foreach (double x in Common.XRANGE)
                 {
-                    if (((pg < (int)xmin3) || ((int)xmax3 < pg)))
+                    if (((pg < xmin3) || (xmax3 < pg)))
                     {
                         ymaxi = Common.YBASE[pg];
                         Common.XBACK[pg] = Common.XRANGE[pg];
@@ -95,9 +93,9 @@ namespace GaussianFWHMFit
                             ymaxi = 0.00;
                         }
 
-                        // At pg = xant the sum is raw_sum, giving ymin4_r; at xant1 it is
+                        // At pg = xant the sum is raw_sum, giving yant_r; at xant1 it is
                         // y[xant1]/raw_sum of the way. A zero raw_sum gives NaN, stored as 0.1.
-                        ymini_s = ymax5_r + (ymin4_r - ymax5_r) * ymaxi / raw_sum;
+                        ymini_s = yant1_r + (yant_r - yant1_r) * ymaxi / raw_sum;
                         Common.XBACK[pg] = Common.XRANGE[pg];
                         Common.YBACK[pg] = !(ymini_s > 0) ? 0.10000f : ymini_s;
                     }
