@@ -79,10 +79,10 @@ namespace GaussianFWHMFit
         public static double PLOT2D_Y2_MAX = 1000;
         public static double PLOT2D_Y3_MAX = 1000;
         public static double PLOT2D_Y4_MAX = 1000;
-        public static bool PLOT2D_LinePlotLightYAxisFlag1;
-        public static bool PLOT2D_LinePlotLightYAxisFlag2;
-        public static bool PLOT2D_LinePlotLightYAxisFlag3;
-        public static bool PLOT2D_LinePlotLightYAxisFlag4;
+        public static bool PLOT2D_LinePlotRightYAxisFlag1;
+        public static bool PLOT2D_LinePlotRightYAxisFlag2;
+        public static bool PLOT2D_LinePlotRightYAxisFlag3;
+        public static bool PLOT2D_LinePlotRightYAxisFlag4;
         public static Color PLOT2D_LinePlotColor1 = Color.Black;
         public static float PLOT2D_LinePlotSize1 = 0.1f;
         public static DashStyle PLOT2D_LinePlotStyle1 = DashStyle.Solid;
@@ -260,7 +260,7 @@ namespace GaussianFWHMFit
             axisY.TickTextFont = new Font("Arial", 6.0f, FontStyle.Regular);
 	        aPlotSurface2D1.YAxis1 = axisY;
 
- 	        if(PLOT2D_LinePlotLightYAxisFlag1 == true)
+ 	        if(PLOT2D_LinePlotRightYAxisFlag1 == true)
 	        {
 		        LinearAxis axisY2;
 		        axisY2 = new LinearAxis(aPlotSurface2D1.YAxis2);         /* 縦軸(２番目) */
@@ -292,7 +292,7 @@ namespace GaussianFWHMFit
             aPlotSurface2D1.YAxis1.LabelColor = PLOT2D_LinePlotYAxisColor;
             aPlotSurface2D1.YAxis1.TickTextColor = PLOT2D_LinePlotYAxisColor;
             // This block runs whenever the surface already has a second y axis, even when
-            // PLOT2D_LinePlotLightYAxisFlag1 is false. Its 8-point fonts and black brushes replace
+            // PLOT2D_LinePlotRightYAxisFlag1 is false. Its 8-point fonts and black brushes replace
             // the 6-point settings applied above.
             if(aPlotSurface2D1.YAxis2 != null)
             {
@@ -456,7 +456,7 @@ namespace GaussianFWHMFit
 	        aLinePlot.Pen.DashStyle = PLOT2D_LinePlotStyle1; /* 破線処理 */
 	        aLinePlot.Label = PLOT2D_LinePlotLegendLabel1.Trim();      /* 表示文字。 凡例に”名前”を表示 */
 	        /* データプロット描画 */
-	        if(PLOT2D_LinePlotLightYAxisFlag1 == false)
+	        if(PLOT2D_LinePlotRightYAxisFlag1 == false)
 	        {
 		        /*primaryY軸側が参照するデータ */
 		        aPlotSurface2D1.Add(aLinePlot);     /* 折線プロット用 */
@@ -482,7 +482,7 @@ namespace GaussianFWHMFit
 		        aLabelPointPlot.Font = new Font("Arial", 10.0f, FontStyle.Bold);
 		        aLabelPointPlot.LabelBrush = new SolidBrush(PLOT2D_LinePlotColor1);     /*表記文字の塗りつぶし方法 */
 		        aLabelPointPlot.ShowInLegend = false;                       /* 凡例表示は、しない */
-		        if(PLOT2D_LinePlotLightYAxisFlag1 == false)
+		        if(PLOT2D_LinePlotRightYAxisFlag1 == false)
 		        {
 			        /*primaryY軸側が参照するデータ */
 			        aPlotSurface2D1.Add(aLabelPointPlot);
@@ -506,7 +506,7 @@ namespace GaussianFWHMFit
 	        aLinePlot2.Pen.DashStyle = PLOT2D_LinePlotStyle2; /* 破線処理 */
 	        aLinePlot2.Label = PLOT2D_LinePlotLegendLabel2.Trim();     /* 表示文字。 凡例に”名前”を表示 */
 	        /* データプロット描画 */
-	        if(PLOT2D_LinePlotLightYAxisFlag2 == false){
+	        if(PLOT2D_LinePlotRightYAxisFlag2 == false){
 		        /*primaryY軸側が参照するデータ */
 		        aPlotSurface2D2.Add(aLinePlot2);    /* 折線プロット用 */
 	        }else{
@@ -530,7 +530,7 @@ namespace GaussianFWHMFit
 		        aLabelPointPlot.Font = new Font("Arial", 10.0f, FontStyle.Bold);
 		        aLabelPointPlot.LabelBrush = new SolidBrush(PLOT2D_LinePlotColor2);    /* 表記文字の塗りつぶし方法 */
 		        aLabelPointPlot.ShowInLegend = false;                       /* 凡例表示は、しない */
-		        if(PLOT2D_LinePlotLightYAxisFlag2 == false)
+		        if(PLOT2D_LinePlotRightYAxisFlag2 == false)
 		        {
 			        /*primaryY軸側が参照するデータ */
 			        aPlotSurface2D2.Add(aLabelPointPlot);
@@ -557,7 +557,7 @@ namespace GaussianFWHMFit
             aLinePlot3.ShowInLegend = false;          /* 凡例に名称表示しない */
 
 	        /* データプロット描画 */
-	        if(PLOT2D_LinePlotLightYAxisFlag3 == false){
+	        if(PLOT2D_LinePlotRightYAxisFlag3 == false){
 		        /*primaryY軸側が参照するデータ */
 		        aPlotSurface2D2.Add(aLinePlot3);    /* 折線プロット用 */
 	        }else{
@@ -582,7 +582,7 @@ namespace GaussianFWHMFit
 		        aLabelPointPlot.Font = new Font("Arial", 10.0f, FontStyle.Bold);
 		        aLabelPointPlot.LabelBrush = new SolidBrush(PLOT2D_LinePlotColor3);    /* 表記文字の塗りつぶし方法 */
 		        aLabelPointPlot.ShowInLegend = false;                       /* 凡例表示は、しない */
-		        if(PLOT2D_LinePlotLightYAxisFlag3 == false){
+		        if(PLOT2D_LinePlotRightYAxisFlag3 == false){
 			        /*primaryY軸側が参照するデータ */
 			        aPlotSurface2D2.Add(aLabelPointPlot);
 		        }else{
@@ -603,7 +603,7 @@ namespace GaussianFWHMFit
 	        aLinePlot4.Pen.DashStyle = PLOT2D_LinePlotStyle4; /* 破線処理 */
 	        aLinePlot4.Label = PLOT2D_LinePlotLegendLabel4.Trim();     /* 表示文字。 凡例に”名前”を表示 */
 	        /* データプロット描画 */
-	        if(PLOT2D_LinePlotLightYAxisFlag4 == false){
+	        if(PLOT2D_LinePlotRightYAxisFlag4 == false){
 		        /*primaryY軸側が参照するデータ */
 		        aPlotSurface2D2.Add(aLinePlot4);    /* 折線プロット用 */
 	        }else{
@@ -628,7 +628,7 @@ namespace GaussianFWHMFit
 		        aLabelPointPlot.Font = new Font("Arial", 10.0f, FontStyle.Bold);
 		        aLabelPointPlot.LabelBrush = new SolidBrush(PLOT2D_LinePlotColor4);    /* 表記文字の塗りつぶし方法 */
 		        aLabelPointPlot.ShowInLegend = false;                       /* 凡例表示は、しない */
-		        if(PLOT2D_LinePlotLightYAxisFlag4 == false){
+		        if(PLOT2D_LinePlotRightYAxisFlag4 == false){
 			        /*primaryY軸側が参照するデータ */
 			        aPlotSurface2D2.Add(aLabelPointPlot);
 		        }else{
@@ -648,7 +648,7 @@ namespace GaussianFWHMFit
 	        aLinePlot.Pen.DashStyle = PLOT2D_LinePlotStyle1; /* 破線処理 */
 	        aLinePlot.Label = PLOT2D_LinePlotLegendLabel1.Trim();     /* 表示文字。 凡例に”名前”を表示 */
 	        /* データプロット描画 */
-	        if(PLOT2D_LinePlotLightYAxisFlag1 == false)
+	        if(PLOT2D_LinePlotRightYAxisFlag1 == false)
 	        {
 		        /* primaryY軸側が参照するデータ */
 		        aPlotSurface2D1.Add(aLinePlot);     /* 折線プロット用 */
@@ -673,7 +673,7 @@ namespace GaussianFWHMFit
                 // to avoid a second entry.
                 aPointPlot.ShowInLegend = false;
 		        aPointPlot.Marker.FillBrush = new SolidBrush(PLOT2D_LinePlotFillBrushColor1);   /* 閉じたマーカーを使うのであれば代わりの白地の色の設定 */
-		        if(PLOT2D_LinePlotLightYAxisFlag1 == false)
+		        if(PLOT2D_LinePlotRightYAxisFlag1 == false)
 		        {
 			        /*primaryY軸側が参照するデータ */
 			        aPlotSurface2D1.Add(aPointPlot);   /* マーカ表示用 */
@@ -700,7 +700,7 @@ namespace GaussianFWHMFit
 		        aLabelPointPlot.Font = new Font("Arial", 10.0f, FontStyle.Bold);
 		        aLabelPointPlot.LabelBrush = new SolidBrush(PLOT2D_LinePlotColor1);     /*表記文字の塗りつぶし方法 */
 		        aLabelPointPlot.ShowInLegend = false;                       /* 凡例表示は、しない */
-                if(PLOT2D_LinePlotLightYAxisFlag1 == false)
+                if(PLOT2D_LinePlotRightYAxisFlag1 == false)
                 {
                     /*        * primaryY軸側が参照するデータ */
                     aPlotSurface2D1.Add(aLabelPointPlot);
@@ -788,7 +788,7 @@ namespace GaussianFWHMFit
                 gHakoLabelStr3[i] = gHakoDataY3[i].ToString("####");
                 gHakoLabelStr4[i] = gHakoDataY4[i].ToString("####");
 	        }
-            PLOT2D_LinePlotLightYAxisFlag1 = false;
+            PLOT2D_LinePlotRightYAxisFlag1 = false;
             PLOT2D_LinePlotColor1 = Color.Blue;
             PLOT2D_LinePlotSize1 = 0.1f;
             PLOT2D_LinePlotStyle1 = DashStyle.Solid;
@@ -799,7 +799,7 @@ namespace GaussianFWHMFit
             PLOT2D_LinePlotMarkColor1 = Color.Blue;
             PLOT2D_LinePlotFillBrushColor1 = Color.Black;
 
-            PLOT2D_LinePlotLightYAxisFlag2 = false;
+            PLOT2D_LinePlotRightYAxisFlag2 = false;
             PLOT2D_LinePlotColor2 = Color.Red;
             PLOT2D_LinePlotSize2 = 1.5f;
             PLOT2D_LinePlotStyle2 = DashStyle.Solid;
@@ -809,7 +809,7 @@ namespace GaussianFWHMFit
             PLOT2D_LinePlotMarkSize2 = 6;
             PLOT2D_LinePlotMarkColor2 = Color.Orange;
             PLOT2D_LinePlotFillBrushColor2 = Color.Red;
-            PLOT2D_LinePlotLightYAxisFlag3 = false; 
+            PLOT2D_LinePlotRightYAxisFlag3 = false; 
             PLOT2D_LinePlotColor3 = Color.Green;
             PLOT2D_LinePlotSize3 = 1.5f;
             PLOT2D_LinePlotStyle3 = DashStyle.Solid;
@@ -819,7 +819,7 @@ namespace GaussianFWHMFit
             PLOT2D_LinePlotMarkSize3 = 6;
             PLOT2D_LinePlotMarkColor3 = Color.Orange;
             PLOT2D_LinePlotFillBrushColor3 = Color.Red;
-            PLOT2D_LinePlotLightYAxisFlag4 = false;
+            PLOT2D_LinePlotRightYAxisFlag4 = false;
             PLOT2D_LinePlotColor4 = Color.Black;
             PLOT2D_LinePlotSize4 = 1.5f;
             PLOT2D_LinePlotStyle4 = DashStyle.Solid;
@@ -872,7 +872,7 @@ namespace GaussianFWHMFit
 	        {
 		        gHakoLabelStr1[i] = gHakoDataY1[i].ToString("####");
 	        }
-            PLOT2D_LinePlotLightYAxisFlag1 = false;
+            PLOT2D_LinePlotRightYAxisFlag1 = false;
             PLOT2D_LinePlotColor1 = Color.Blue;
             PLOT2D_LinePlotSize1 = 0.1f;
             PLOT2D_LinePlotStyle1 = DashStyle.Solid;
@@ -938,7 +938,7 @@ namespace GaussianFWHMFit
                 gDataY[i] = 10;
 		        gLabelStr1[i] = gDataY[i].ToString("####");
 	        }
-            PLOT2D_LinePlotLightYAxisFlag1 = false;
+            PLOT2D_LinePlotRightYAxisFlag1 = false;
             PLOT2D_LinePlotColor1 = Color.Red;
             PLOT2D_LinePlotSize1 = 0.1f;
             PLOT2D_LinePlotStyle1 = DashStyle.Solid;
@@ -971,7 +971,7 @@ namespace GaussianFWHMFit
             // from the shared arrays on every print.
             PLOT2D_START(aPlotSurface2D2, SerialNumberKEY);
 	        PLOT2D_LinePlotGridFlag  = true; /* 格子表示ON */
-            PLOT2D_LinePlotLightYAxisFlag1 = false;
+            PLOT2D_LinePlotRightYAxisFlag1 = false;
             PLOT2D_LinePlotColor1 = Color.Red;
             PLOT2D_LinePlotSize1 = 0.1f;
             PLOT2D_LinePlotStyle1 = DashStyle.Solid;
