@@ -185,7 +185,6 @@ namespace GaussianFWHMFit
         public static void PLOT2D_QUIT(PlotSurface2D aPlotSurface2D1)
         {
             Pen aMajorGridPen;
-            Pen aMinorGridPen;
             Grid aGrid;
 
 
@@ -195,8 +194,6 @@ namespace GaussianFWHMFit
             {
                 aMajorGridPen = new Pen(Color.LightGray, 0.1f);
                 aMajorGridPen.DashStyle = DashStyle.Solid;
-                aMinorGridPen = new Pen( Color.DarkGray, 0.1f);
-                aMinorGridPen.DashStyle = DashStyle.Dot;
 	            aGrid = new Grid();
                 aGrid.MajorGridPen = aMajorGridPen;
 	            aGrid.VerticalGridType =Grid.GridType.Major;
@@ -319,7 +316,6 @@ namespace GaussianFWHMFit
         public static void PLOT2D_QUIT_LOG(PlotSurface2D aPlotSurface2D1)
         {
             Pen aMajorGridPen;
-            Pen aMinorGridPen;
             Grid aGrid;
             VerticalLine aVLine;
 
@@ -327,8 +323,6 @@ namespace GaussianFWHMFit
             {
                 aMajorGridPen = new Pen(Color.LightGray, 0.1f);
                 aMajorGridPen.DashStyle = DashStyle.Solid;
-                aMinorGridPen = new Pen(Color.DarkGray, 0.1f);
-                aMinorGridPen.DashStyle = DashStyle.Dot;
 	            aGrid = new Grid();
                 aGrid.MajorGridPen = aMajorGridPen;
 	            aGrid.VerticalGridType = Grid.GridType.Major;
@@ -392,7 +386,7 @@ namespace GaussianFWHMFit
 	        /* Ｘ軸目盛(Ｙ軸の左右)の向きを反転(上：=TRUE /下：FALSE)*/
 	        aPlotSurface2D1.YAxis1.FlipTicksLabel = false ;  /*  Ｘ軸目盛(Ｙ軸の左右)の向き */
 	        /* 異常UpperDiscri*/
-	        Pen vlp = new Pen(Color.White, 0.1f); ;
+	        Pen vlp = new Pen(Color.White, 0.1f);
 	        double upv;
 	        // The marker line sits at PLOT2D_X_MIN - 1, which is the padded left end of the x
 	        // axis. Example: with x from -4 to 6 it is drawn at -5, on the left edge of the plot.
