@@ -52,7 +52,7 @@ namespace GaussianFWHMFit
             return (Ret);
         }
 
-        public static int Peek_Find_Data(int aRange, int aStratX, int aEndX) {
+        public static int Peek_Find_Data(int aRange, int aStartX, int aEndX) {
 
             int Ret = 0;
             // 半分
@@ -64,19 +64,19 @@ namespace GaussianFWHMFit
             try {
 
                 //開始
-                aStratX--;
-                if (aStratX < 0) aStratX = 0;
-                if (aStratX > Common.XRAWDATA.Length - aRange - 1) aStratX = Common.XRAWDATA.Length - aRange - 1;
+                aStartX--;
+                if (aStartX < 0) aStartX = 0;
+                if (aStartX > Common.XRAWDATA.Length - aRange - 1) aStartX = Common.XRAWDATA.Length - aRange - 1;
 
                 aEndX--;
                 if(aEndX <= 0) aEndX = Common.XRAWDATA.Length;
-                if (aStratX >= aEndX) aEndX = Common.XRAWDATA.Length ;
+                if (aStartX >= aEndX) aEndX = Common.XRAWDATA.Length ;
 
-                iMyPeekIdx = Math.Max(aStratX, 0);
+                iMyPeekIdx = Math.Max(aStartX, 0);
                 dMyPeekVal = 0;
                 int iCnt = 0;
                 foreach (double dVal in Common.XRAWDATA) {
-                    if (iCnt >= aStratX && iCnt <= aEndX) {
+                    if (iCnt >= aStartX && iCnt <= aEndX) {
                         if (dMyPeekVal < Common.YRAWDATA[iCnt]) {
                             dMyPeekVal = Common.YRAWDATA[iCnt];
                             iMyPeekIdx = iCnt;
