@@ -71,9 +71,9 @@ namespace GaussianFWHMFit
             double flamda;
             double chisqr;
             int nterms;
-            int im;
+            int nit;
             int i, j;
-            int ii;
+            int im;
             int n;
             int ierr = 0;
             int ip;
@@ -90,8 +90,8 @@ namespace GaussianFWHMFit
             double[] xbuf = new double[tdn + 1];
             double[] ybuf = new double[tdn + 1];
 
+            nit = 1;
             im = 1;
-            ii = 1;
             iter = 0;
             n = tdn;
             // Copies into 1-based buffers so xbuf[1..n] matches the 1-based fitting routines.
@@ -119,9 +119,9 @@ namespace GaussianFWHMFit
             double yend;
             double factor;
 
-            // ii is always 1 here, so yend is always ymin; the end-point averaging branches are
+            // im is always 1 here, so yend is always ymin; the end-point averaging branches are
             // not reached.
-            if (n <= 10 || ii == 1)
+            if (n <= 10 || im == 1)
             {
                 yend = ymin;
             }
@@ -217,7 +217,7 @@ namespace GaussianFWHMFit
             {
                 // Runs exactly ip_count (20) Levenberg-Marquardt steps with no convergence test,
                 // lowering lambda tenfold after each accepted step.
-                ierr = curfit(ref xbuf, ref ybuf, ref x, n, nterms, ii, ref a, ref b, ref dela, ref siga, ref flamda, ref yfit, ref chisqr, im);
+                ierr = curfit(ref xbuf, ref ybuf, ref x, n, nterms, im, ref a, ref b, ref dela, ref siga, ref flamda, ref yfit, ref chisqr, nit);
                 if (ierr < 0)
                 {
                     for (i = 1; i <= n; i++)
@@ -233,7 +233,7 @@ namespace GaussianFWHMFit
                 if (iter >= ip_count) break;
                 for (j = 1; j <= 5; j++) a[j] = b[j];
                 flamda = flamda / 10.00;
-                im = im + 1;
+                nit = nit + 1;
                 Application.DoEvents();
             }
 
