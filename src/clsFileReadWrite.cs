@@ -33,14 +33,14 @@ namespace GaussianFWHMFit
                 Array.Clear(Common.YRAWDATA, 0, Common.YRAWDATA.Length);
                 Array.Clear(Common.LBLRAWDATA, 0, Common.LBLRAWDATA.Length);
                 // カンマ区切りで1行ずつ配列に格納、出力
-                string[] arrSell = null;
+                string[] arrCell = null;
                 int iCnt = 0;
                 foreach (string line in lines) {
                     // カンマ区切りで結果を配列に格納する
-                    arrSell = line.Split(',');
+                    arrCell = line.Split(',');
 
-                    Common.XRAWDATA[iCnt] = double.Parse(arrSell[0]);
-                    Common.YRAWDATA[iCnt] = double.Parse(arrSell[1]);
+                    Common.XRAWDATA[iCnt] = double.Parse(arrCell[0]);
+                    Common.YRAWDATA[iCnt] = double.Parse(arrCell[1]);
                     Common.LBLRAWDATA[iCnt] = Common.YRAWDATA[iCnt].ToString("F2");
                     iCnt++;
                 }
